@@ -31,6 +31,9 @@ namespace Launcher
             var stream = response.GetResponseStream() ?? throw new InvalidOperationException($"Error al recibir una respuesta de {Settings.Default.LauncherUpdates}");
             var reader = new StreamReader(stream);
             var news = reader.ReadToEnd();
+            // Closing the reader closes the stream; disposing the response frees the connection.
+            reader.Dispose();
+            response.Dispose();
              // The body is added as plain text, so any markup in it is shown literally.
              NewsBox.AppendText(news);
             // For changing de mouse cursor
