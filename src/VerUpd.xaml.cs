@@ -3,7 +3,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Runtime.Remoting.Contexts;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
@@ -23,8 +22,7 @@ namespace Launcher
         {
             InitializeComponent();
             // This setting must hold an absolute URI, or the Uri constructor throws.
-            string formated = Settings.Default.LauncherUpdates;
-            var request = (HttpWebRequest)WebRequest.Create(new Uri(formated));
+            var request = (HttpWebRequest)WebRequest.Create(new Uri(Settings.Default.LauncherUpdates));
             // GetResponse throws WebException on connection failures and on error status codes, so
             // no status check follows.
             var response = (HttpWebResponse)request.GetResponse();
