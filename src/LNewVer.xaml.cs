@@ -24,10 +24,10 @@ namespace Launcher
             // For changing de mouse cursor
             var streamInfo  = Application.GetResourceStream(new Uri("pack://application:,,,/img/cursors/wow.cur"));
             var streamLink  = Application.GetResourceStream(new Uri("pack://application:,,,/img/cursors/WOW-ENLACE-CURSOR.cur"));
-            var streamInfo1 = streamInfo?.Stream ?? throw new NullReferenceException("Recurso no encontrado: wow.cur");
-            var streamLink1 = streamLink?.Stream ?? throw new NullReferenceException("Recurso no encontrado: WOW-ENLACE-CURSOR.cur");
-            MainGrid.Cursor = new Cursor(streamInfo1);
-            BtnClose.Cursor = new Cursor(streamLink1);
+            var cursorStream = streamInfo?.Stream ?? throw new NullReferenceException("Recurso no encontrado: wow.cur");
+            var linkCursorStream = streamLink?.Stream ?? throw new NullReferenceException("Recurso no encontrado: WOW-ENLACE-CURSOR.cur");
+            MainGrid.Cursor = new Cursor(cursorStream);
+            BtnClose.Cursor = new Cursor(linkCursorStream);
             ChangeNewVerUILanguage();
         }
 

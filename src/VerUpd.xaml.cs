@@ -39,10 +39,10 @@ namespace Launcher
             // Both cursors are embedded resources; a missing one stops construction with the
             // messages below.
             var streamLink = Application.GetResourceStream(new Uri("pack://application:,,,/img/cursors/WOW-ENLACE-CURSOR.cur"));
-            var stream1 = streamInfo?.Stream ?? throw new NullReferenceException("Recurso no encontrado: wow.cur");
-            var stream2 = streamLink?.Stream ?? throw new NullReferenceException("Recurso no encontrado: WOW-ENLACE-CURSOR.cur");
-            MainGrid.Cursor = new Cursor(stream1);
-            BtnClose.Cursor = new Cursor(stream2);
+            var cursorStream = streamInfo?.Stream ?? throw new NullReferenceException("Recurso no encontrado: wow.cur");
+            var linkCursorStream = streamLink?.Stream ?? throw new NullReferenceException("Recurso no encontrado: WOW-ENLACE-CURSOR.cur");
+            MainGrid.Cursor = new Cursor(cursorStream);
+            BtnClose.Cursor = new Cursor(linkCursorStream);
             // Runs after InitializeComponent because it writes to named elements.
             ChangeUpdatesUILanguage();
       }
